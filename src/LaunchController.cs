@@ -13,6 +13,9 @@ public class LaunchController : MonoBehaviour {
 	public int Special4Cost;
 	public int Special5Cost;
 	
+	//Set true when ads were removed
+	public bool NoAds;
+	
 	//Chartboost Keys
 	public string ChartDroidId;
 	public string ChartDroidSignature;

@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public static class SceneManagement
+{
+    public static string Name
+    {
+        get
+        {
+            return Application.loadedLevelName;
+        }
+    }
+}
