@@ -80,6 +80,7 @@ public class GuiTemp: MonoBehaviour
 		// A value of 0 means sensitivity was never saved, because the slider only produces values
 		// from 1 to 10.
 		if(sensitivitySlider == 0){
+			sensitivitySlider = 3;
 			PlayerPrefs.SetFloat("Sensitivity", 3);
 		}
 		
@@ -115,7 +116,7 @@ public class GuiTemp: MonoBehaviour
 		// The transparent background leaves only the button textures visible.
 		GUI.backgroundColor = new Color (0f, 0f, 0f, 0f);
 		
-		goldAmount = PlayerPrefs.GetInt("Currency");
+		goldAmount = PlayerPrefs.GetInt("Gold");
 		
 		// The indices used here go up to 17, so imgs needs at least 18 textures.
 		if (GUI.Button(new Rect(marg_x, marg_y, pos_x, pos_x), imgs[(2)]))
