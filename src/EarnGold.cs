@@ -11,7 +11,6 @@ public class CurrentGold : MonoBehaviour
 		void Start () 
 		{
 				SpecialName = gameObject.transform.name;
-				PlayerPrefs.SetInt ("Gold",100);
 				GoldAmount = PlayerPrefs.GetInt ("Gold");
 				GameObject.Find (SpecialName + "/GoldTxt").GetComponent<tk2dTextMesh>().text = GoldAmount.ToString ();
 		}
