@@ -122,7 +122,7 @@ namespace UnityEngine
         static FieldInfo Field(Type type, string name) => type.GetField(name, Members) ?? Field(type.BaseType, name);
 
         // An outside service's answer, delivered at the next frame as a network answer would be.
-        public static void Answer(Action answer) => answers.Add(answer);
+        internal static void Answer(Action answer) => answers.Add(answer);
 
         internal static MethodInfo Method(object target, string name) => target.GetType().GetMethod(name, Members);
 
