@@ -13,14 +13,13 @@ namespace UnityEngine
         public float length;
     }
 
-    // No sound is made; the played clip is kept.
+    // No sound is made.
     public class AudioSource : Behaviour
     {
         public AudioClip clip;
         public float minDistance = 1f;
-        public AudioClip played;
-        public void Play() => played = clip;
-        public void PlayOneShot(AudioClip oneShot) => played = oneShot;
+        public void Play() { }
+        public void PlayOneShot(AudioClip oneShot) { }
     }
 
     // The controller asset is not written: the host sets the current state and reads back what was set.

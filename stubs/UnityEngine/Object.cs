@@ -33,14 +33,12 @@ namespace UnityEngine
         internal readonly List<Component> components = new List<Component>();
         bool active = true;
 
-        public GameObject(string name = "New Game Object", params Type[] components)
+        public GameObject(string name = "New Game Object")
         {
             this.name = name;
             transform = new Transform { gameObject = this };
-            this.components.Add(transform);
+            components.Add(transform);
             Host.objects.Add(this);
-            foreach (var type in components)
-                AddComponent(type);
         }
 
         public bool activeSelf => active;
