@@ -45,6 +45,7 @@ namespace UnityEngine
             Log.Clear();
             Drawn.Clear();
             Input.Clear();
+            Input.buttons.Clear();
             frame = 0;
             Time.time = 0f;
             Quit = false;
