@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Reflection;
 using AISystem;
 using UnityEngine;
 using Xunit;
@@ -43,6 +44,20 @@ public class RewardTests : Run
         var (rifle, _, button) = Level();
         button.RewardAmmo();
         Assert.Equal(30, rifle.ammo);
+    }
+
+    [Fact]
+    public void AddGunsFindsThePlayersInventoryAndReadsWhetherTheGunWasBought()
+    {
+        PlayerPrefs.SetInt("Gun0", 1);
+        var player = Host.Make("Player");
+        player.tag = "Player";
+        var inventory = player.AddComponent<vp_SimpleInventory>();
+        var guns = Host.Make("Guns").AddComponent<AddGuns>();
+        Host.Frame();
+        object Field(string name) => typeof(AddGuns).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(guns);
+        Assert.Same(inventory, Field("weaponInventory"));
+        Assert.Equal(1, Field("gunPurchased"));
     }
 
     [Theory]
