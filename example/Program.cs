@@ -32,7 +32,7 @@ menu.ButtonClicked = new AudioClip { name = "click", length = 0.5f };
 Host.Frames(2);
 Console.WriteLine($"Launch {PlayerPrefs.GetInt("NumberOfTimesPlayed")}, gold {PlayerPrefs.GetInt("Gold")}");
 Console.WriteLine("Services asked at launch:\n  " + string.Join("\n  ", Services.Asked));
-Console.WriteLine($"Gold label: {GoldLabel()}");
+Console.WriteLine($"Gold label: {Host.Drawn.First(d => d.what.StartsWith("X  ")).what}");
 Host.Click("store");
 Host.Frames(5);
 Console.WriteLine($"Store clicked: level {Application.loadedLevelName}");
@@ -126,7 +126,8 @@ player.SendMessage("SendDamage", 10);
 Console.WriteLine($"Attack: triggers {string.Join(",", animator.triggers)}; Enemy0 received {string.Join("; ", targets[0].Received)}");
 var deathZone = Host.Make("DeathZone");
 deathZone.transform.position = new Vector3(10, 0, -5);
-(deathZone.AddComponent<SphereCollider>().isTrigger, deathZone.AddComponent<Death>().damage) = (true, 25);
+deathZone.AddComponent<SphereCollider>().isTrigger = true;
+deathZone.AddComponent<Death>().damage = 25;
 player.transform.position = new Vector3(10, 0, -4.5f);
 Host.Frame();
 Console.WriteLine($"Walked into the death zone: player received {string.Join("; ", playerHealth.Received)}");
@@ -145,5 +146,3 @@ Console.WriteLine($"Percentage(1 s, 50%) passed after {Time.time - entered:F1} s
 Host.Press(KeyCode.Escape);
 Host.Frame();
 Console.WriteLine($"Escape pressed: quit {Host.Quit}");
-
-static string GoldLabel() => Host.Drawn.First(d => d.what.StartsWith("X  ")).what;

@@ -14,7 +14,7 @@ namespace AISystem
         public float value;
     }
 
-    // The state machine that owns a condition: it enters the condition's state and resolves its parameters.
+    // The state machine that owns a condition and resolves its parameters; the host enters the state and checks it.
     public class StateMachine
     {
         public float GetValue(FloatParameter parameter) => parameter.value;
