@@ -85,6 +85,8 @@ public class NewRadarScript : MonoBehaviour
 
         if (char.IsNumber(SceneManagement.Name[5]))
         {
+            // The loops of an earlier start stop here, so one radar and one height check run.
+            StopAllCoroutines();
             ClearRadar();
 
             player = Locator.Get<FPSPlayer>();

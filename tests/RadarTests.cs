@@ -63,6 +63,20 @@ public class RadarTests : Run
     }
 
     [Fact]
+    public void ALevelLoadedWhileTheRadarRunsLeavesOneHeightCheckCountingFromTheLoad()
+    {
+        Application.LoadLevel("Level2");
+        var radar = Radar(false, new Vector3(12, 9, 5));
+        Host.Frames(5);
+        Application.LoadLevel("Level3");
+        Host.Frames(7);
+        Assert.Equal(1, radar.childCount);
+        Assert.False(radar.GetChild(0).GetChild(0).gameObject.activeSelf);
+        Host.Frames(4);
+        Assert.True(radar.GetChild(0).GetChild(0).gameObject.activeSelf);
+    }
+
+    [Fact]
     public void ASceneWithoutALevelNumberGetsNoRadar()
     {
         var radar = Radar(false, new Vector3(12, 0, 5));

@@ -161,6 +161,8 @@ namespace UnityEngine
             return new Coroutine();
         }
 
+        internal static void Stop(MonoBehaviour owner) => routines.RemoveAll(r => ReferenceEquals(r.owner, owner));
+
         // Runs a coroutine to its next yield: null or a number waits a frame, WaitForSeconds its time.
         static void Step(MonoBehaviour owner, IEnumerator routine)
         {

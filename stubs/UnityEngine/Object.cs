@@ -144,6 +144,7 @@ namespace UnityEngine
 
         public Coroutine StartCoroutine(IEnumerator routine) => Host.Run(this, routine);
         public Coroutine StartCoroutine(string methodName) => Host.Run(this, (IEnumerator)Host.Method(this, methodName).Invoke(this, null));
+        public void StopAllCoroutines() => Host.Stop(this);
         public void Invoke(string methodName, float time) => Host.At(Time.time + time, () => { if (this) Host.Call(this, methodName); });
     }
 
