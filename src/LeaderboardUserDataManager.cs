@@ -66,6 +66,11 @@ public class LeaderboardUserDataManager : MonoBehaviour
         PlayGamesPlatform.Instance.LoadScores(leaderboardID, LeaderboardStart.TopScores, 25, LeaderboardCollection.Public, TimeSpan, (data) =>
         {
             playerScore = data.PlayerScore;
+            // A player with no score on this board, or a failed load, has no entry; the slot keeps its text.
+            if (playerScore == null)
+            {
+                return;
+            }
             ranks[index] = playerScore.rank.ToString();
             scores[index] = playerScore.formattedValue.ToString();
 
