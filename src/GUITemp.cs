@@ -119,17 +119,17 @@ public class GuiTemp: MonoBehaviour
 		goldAmount = PlayerPrefs.GetInt("Gold");
 		
 		// The indices used here go up to 17, so imgs needs at least 18 textures.
-		if (GUI.Button(new Rect(marg_x, marg_y, pos_x, pos_x), imgs[(2)]))
+		if (GUI.Button(new Rect(marg_x, marg_y, pos_x, pos_x), imgs[2]))
 		{
 			StartCoroutine(MyDelay("Settings", ButtonClicked));
 		}
 		
-		if (GUI.Button(new Rect(width_x - marg_x - pos_x,marg_y, pos_x, pos_x),imgs[(3)]))
+		if (GUI.Button(new Rect(width_x - marg_x - pos_x,marg_y, pos_x, pos_x),imgs[3]))
 		{
 			StartCoroutine(MyDelay("Store", ButtonClicked));
 		}
 		
-		if (GUI.Button(new Rect(marg_x + marg_x + pos_x, height_y - marg_y - pos_x, pos_x * 3, pos_x), imgs[(5)]))
+		if (GUI.Button(new Rect(marg_x + marg_x + pos_x, height_y - marg_y - pos_x, pos_x * 3, pos_x), imgs[5]))
 		{
 			audio.clip = ButtonClicked;
 			audio.Play();
@@ -137,7 +137,7 @@ public class GuiTemp: MonoBehaviour
 			tempObject.SendMessage("RequestPlayHavenContent");
 		}
 		
-		if (GUI.Button(new Rect(width_x - marg_x - pos_x - pos_x * 3, height_y - marg_y - pos_x, pos_x * 3, pos_x), imgs[(6)]))
+		if (GUI.Button(new Rect(width_x - marg_x - pos_x - pos_x * 3, height_y - marg_y - pos_x, pos_x * 3, pos_x), imgs[6]))
 		{
 			audio.clip = ButtonClicked;
 			audio.Play();
@@ -145,7 +145,7 @@ public class GuiTemp: MonoBehaviour
 			tempObject.SendMessage("RequestPlayHavenContent");
 		}
 		
-		if (GUI.Button(new Rect(width_x * 0.5f - pos_x * 0.5f, height_y - marg_y - pos_y, pos_x, pos_y), imgs[(7)]))
+		if (GUI.Button(new Rect(width_x * 0.5f - pos_x * 0.5f, height_y - marg_y - pos_y, pos_x, pos_y), imgs[7]))
 		{
 			StartCoroutine(MyDelay("Store", ButtonClicked));
 		}
@@ -153,31 +153,31 @@ public class GuiTemp: MonoBehaviour
 		GUI.Label(new Rect(width_x * 0.5f - pos_x * 0.5f, height_y - marg_y - (pos_y * 0.5f), pos_x, pos_y), "X  " + goldAmount, GoldStyle);
 		
 		
-		if (GUI.Button(new Rect(marg_x, height_y - marg_y - pos_x, pos_x, pos_x), imgs[(8)]))
+		if (GUI.Button(new Rect(marg_x, height_y - marg_y - pos_x, pos_x, pos_x), imgs[8]))
 		{
 			StartCoroutine(MyDelay("Menu", ButtonClicked));
 		}
 		
-		if (GUI.Button(new Rect(width_x - pos_x - marg_x, height_y - marg_y - pos_x, pos_x, pos_x), imgs[(9)]))
+		if (GUI.Button(new Rect(width_x - pos_x - marg_x, height_y - marg_y - pos_x, pos_x, pos_x), imgs[9]))
 		{
 			StartCoroutine(MyDelay("LevelSelect", ButtonClicked));
 		}
 		
 		if (Menu)
 		{	
-			if (GUI.Button(new Rect(pos_x * 3, pos_y * 2.8f, pos_x * 4, pos_x *2), imgs[(1)]))
+			if (GUI.Button(new Rect(pos_x * 3, pos_y * 2.8f, pos_x * 4, pos_x *2), imgs[1]))
 			{
 				StartCoroutine(MyDelay("LevelSelect", ButtonClicked));
 
 			}
-			if (GUI.Button(new Rect(pos_x * 3, pos_y * 5, pos_x * 4, pos_y *2), imgs[(16)]))
+			if (GUI.Button(new Rect(pos_x * 3, pos_y * 5, pos_x * 4, pos_y *2), imgs[16]))
 			{
 				audio.clip = ButtonClicked;
 				audio.Play();
 				Vungle.displayIncentivizedAdvert(true,"user");
 			}
 			
-			if (GUI.Button(new Rect(marg_x, (height_y - marg_y * 2) - (pos_y * 2.5f), pos_x, pos_y), imgs[(4)]))
+			if (GUI.Button(new Rect(marg_x, (height_y - marg_y * 2) - (pos_y * 2.5f), pos_x, pos_y), imgs[4]))
 			{	
 				StartCoroutine(MyDelay("Credits", ButtonClicked));
 
@@ -186,12 +186,12 @@ public class GuiTemp: MonoBehaviour
 		
 		if (Score)
 		{
-			GUI.Label(new Rect(pos_x * 2, pos_y * 2.7f, pos_x * 6, pos_x * 1.5f), imgs[(10)]);
+			GUI.Label(new Rect(pos_x * 2, pos_y * 2.7f, pos_x * 6, pos_x * 1.5f), imgs[10]);
 						
 			int numEnemyKill = PlayerPrefs.GetInt("Killed");
 			string numEnemyKillString = "You Killed " + numEnemyKill.ToString() + " Enemies";
 			GUI.Label(new Rect(pos_x * 2.3f, pos_y * 4.9f, pos_x * 6, pos_x), numEnemyKillString, SliderStyle);
-			if (GUI.Button(new Rect(marg_x + marg_x + pos_x, height_y - marg_y - pos_x*1.9f, pos_x * 3, pos_x), imgs[(13)]))
+			if (GUI.Button(new Rect(marg_x + marg_x + pos_x, height_y - marg_y - pos_x*1.9f, pos_x * 3, pos_x), imgs[13]))
 			{
 				isLoading = true;
 				
@@ -210,7 +210,7 @@ public class GuiTemp: MonoBehaviour
 				
 			}
 			
-			if (GUI.Button(new Rect(width_x - marg_x - pos_x - pos_x * 3, height_y - marg_y - pos_x*1.9f, pos_x * 3, pos_x), imgs[(14)]))
+			if (GUI.Button(new Rect(width_x - marg_x - pos_x - pos_x * 3, height_y - marg_y - pos_x*1.9f, pos_x * 3, pos_x), imgs[14]))
 			{
 			StartCoroutine(MyDelay("Store", ButtonClicked));
 			}
@@ -220,14 +220,14 @@ public class GuiTemp: MonoBehaviour
 		if (GameOver)
 		{
 			
-			GUI.Label(new Rect(pos_x * 2, pos_y * 2.7f, pos_x * 6, pos_x*2), imgs[(12)]);
-			if (GUI.Button(new Rect(marg_x + marg_x + pos_x, height_y - marg_y - pos_x*1.9f, pos_x * 3, pos_x), imgs[(15)]))
+			GUI.Label(new Rect(pos_x * 2, pos_y * 2.7f, pos_x * 6, pos_x*2), imgs[12]);
+			if (GUI.Button(new Rect(marg_x + marg_x + pos_x, height_y - marg_y - pos_x*1.9f, pos_x * 3, pos_x), imgs[15]))
 			{
 				string currentLevel = PlayerPrefs.GetString("CurrentLevel");
 				Application.LoadLevel(currentLevel);
 			}
 			
-			if (GUI.Button(new Rect(width_x - marg_x - pos_x - pos_x * 3, height_y - marg_y - pos_x*1.9f, pos_x * 3, pos_x), imgs[(14)]))
+			if (GUI.Button(new Rect(width_x - marg_x - pos_x - pos_x * 3, height_y - marg_y - pos_x*1.9f, pos_x * 3, pos_x), imgs[14]))
 			{
 				StartCoroutine(MyDelay("Store", ButtonClicked));
 			}
@@ -281,7 +281,7 @@ public class GuiTemp: MonoBehaviour
 
 		}
 		
-		if (GUI.Button(new Rect(pos_x, marg_y, pos_x *8, pos_x *2), imgs[(0)]))
+		if (GUI.Button(new Rect(pos_x, marg_y, pos_x *8, pos_x *2), imgs[0]))
 			{
 			StartCoroutine(MyDelay("Menu", ButtonClicked));
 			}
@@ -290,11 +290,11 @@ public class GuiTemp: MonoBehaviour
 		if (isLoading){
 			
 				if(UnityPro){
-					GUI.DrawTexture(new Rect(0,0,Screen.width,Screen.height),imgs[(17)],ScaleMode.ScaleToFit,true,1.79f);
+					GUI.DrawTexture(new Rect(0,0,Screen.width,Screen.height),imgs[17],ScaleMode.ScaleToFit,true,1.79f);
 				}
 				
 				if(!UnityPro){
-					GUI.Label(new Rect(pos_x * 2, pos_y * 2.7f, pos_x * 6, pos_x*1.5f), imgs[(11)]);
+					GUI.Label(new Rect(pos_x * 2, pos_y * 2.7f, pos_x * 6, pos_x*1.5f), imgs[11]);
 				}
 				
 		}
