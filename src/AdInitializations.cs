@@ -69,15 +69,13 @@ public class AdInitializations : MonoBehaviour {
 			if(ShowInterstitial) {
 				// Needs an object named FreeGameObject in the scene that can receive
 				// RequestPlayHavenContent.
-				GameObject tempObject = GameObject.Find("FreeGameObject");
-				tempObject.SendMessage("RequestPlayHavenContent");
+				GameObject.Find("FreeGameObject").SendMessage("RequestPlayHavenContent");
 			}
 			
 			if(ShowMoreGames) {
 				// Needs an object named MoreGameObject in the scene that can receive
 				// RequestPlayHavenContent.
-				GameObject tempObject = GameObject.Find("MoreGameObject");
-				tempObject.SendMessage("RequestPlayHavenContent");
+				GameObject.Find("MoreGameObject").SendMessage("RequestPlayHavenContent");
 			}
 			
 			if(ShowVungleVideo) {

@@ -33,8 +33,7 @@ public static class AdmobAdNetwork
     /// </summary>
     public static bool PlayAd(string placementName, bool isIncentivized)
     {
-        int myIndex = AdCentral.IndexOfAdPlacement(placementName);
-        string zoneID = GetZoneID(myIndex);
+        string zoneID = GetZoneID(AdCentral.IndexOfAdPlacement(placementName));
         // A null ID means the placement has no zone, so nothing is played and false is returned.
         if (zoneID == null)
         {
@@ -108,8 +107,7 @@ public static class AdmobAdNetwork
 
     public static string GetZoneID(int index)
     {
-        var asset = AdmobSettings.Instance;
         // The index must lie within the zoneID array's bounds.
-        return asset.zoneID[index];
+        return AdmobSettings.Instance.zoneID[index];
     }
 }

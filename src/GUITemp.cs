@@ -133,16 +133,14 @@ public class GuiTemp: MonoBehaviour
 		{
 			audio.clip = ButtonClicked;
 			audio.Play();
-			GameObject tempObject = GameObject.Find("FreeGameObject");
-			tempObject.SendMessage("RequestPlayHavenContent");
+			GameObject.Find("FreeGameObject").SendMessage("RequestPlayHavenContent");
 		}
 		
 		if (GUI.Button(new Rect(width_x - marg_x - pos_x - pos_x * 3, height_y - marg_y - pos_x, pos_x * 3, pos_x), imgs[6]))
 		{
 			audio.clip = ButtonClicked;
 			audio.Play();
-			GameObject tempObject = GameObject.Find("MoreGameObject");
-			tempObject.SendMessage("RequestPlayHavenContent");
+			GameObject.Find("MoreGameObject").SendMessage("RequestPlayHavenContent");
 		}
 		
 		if (GUI.Button(new Rect(width_x * 0.5f - pos_x * 0.5f, height_y - marg_y - pos_y, pos_x, pos_y), imgs[7]))

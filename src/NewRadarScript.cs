@@ -164,13 +164,11 @@ public class NewRadarScript : MonoBehaviour
         {
             if (mapRotation)
             {
-                Vector3 _Rotate = new Vector3(0, 0, player.transform.eulerAngles.y);
-                transform.eulerAngles = _Rotate;
+                transform.eulerAngles = new Vector3(0, 0, player.transform.eulerAngles.y);
             }
             else
             {
-                Vector3 _Rotate = new Vector3(0, 0, -player.transform.eulerAngles.y);
-                navCompass.transform.eulerAngles = _Rotate;
+                navCompass.transform.eulerAngles = new Vector3(0, 0, -player.transform.eulerAngles.y);
             }
 
             UpdateNav();
@@ -386,8 +384,7 @@ public class NewRadarScript : MonoBehaviour
     Vector2 GetNavPosition(Vector3 position)
     {
         Vector3 vector = position - player.transform.position;
-        Vector2 val = new Vector2(vector.x, vector.z);
-        return val;
+        return new Vector2(vector.x, vector.z);
     }
 
     #endregion LEVEL PLAY_UP KEYS
