@@ -73,7 +73,6 @@ public class NewRadarScript : MonoBehaviour
 
     bool firstTime = true;
 
-    #region LEVEL PLAY_UP KEYS
     void OnLevelWasLoaded(int level)
     {
         // Only scenes whose name has a digit at index 5 get a radar. The length check keeps
@@ -191,31 +190,31 @@ public class NewRadarScript : MonoBehaviour
             for (int i = 0; i < radarChildCount; i++)
             {
                 Transform radarChild = navRadar.transform.GetChild(i);
-                Transform radarChildPosition = radarChild.GetComponent<NavBlipReference>().m_NavBlipReference;
+                Transform reference = radarChild.GetComponent<NavBlipReference>().m_NavBlipReference;
                 // Child 0 is the arrow created in DrawNav or DrawSpecialNav, the only child each
                 // blip gets.
-                Transform childAux = radarChild.GetChild(0);
+                Transform arrow = radarChild.GetChild(0);
 
-                if (radarChildPosition)
+                if (reference)
                 {
-                    if (radarChildPosition.position.y > player.transform.position.y + heightToCheck)
+                    if (reference.position.y > player.transform.position.y + heightToCheck)
                     {
                         radarChild.gameObject.GetComponent<Image>().enabled = false;
-                        childAux.GetComponent<Image>().sprite = upArrow;
-                        childAux.GetComponent<Image>().color = upArrowColor;
-                        childAux.gameObject.SetActive(true);
+                        arrow.GetComponent<Image>().sprite = upArrow;
+                        arrow.GetComponent<Image>().color = upArrowColor;
+                        arrow.gameObject.SetActive(true);
                     }
-                    else if (radarChildPosition.position.y < player.transform.position.y - heightToCheck)
+                    else if (reference.position.y < player.transform.position.y - heightToCheck)
                     {
                         radarChild.gameObject.GetComponent<Image>().enabled = false;
-                        childAux.GetComponent<Image>().sprite = downArrow;
-                        childAux.GetComponent<Image>().color = downArrowColor;
-                        childAux.gameObject.SetActive(true);
+                        arrow.GetComponent<Image>().sprite = downArrow;
+                        arrow.GetComponent<Image>().color = downArrowColor;
+                        arrow.gameObject.SetActive(true);
                     }
                     else
                     {
                         radarChild.gameObject.GetComponent<Image>().enabled = true;
-                        childAux.gameObject.SetActive(false);
+                        arrow.gameObject.SetActive(false);
                     }
                 }
             }
@@ -235,7 +234,7 @@ public class NewRadarScript : MonoBehaviour
             if (reference)
             {
                 // Resets world rotation so blips stay upright while the parent radar rotates.
-                trans.transform.rotation = Quaternion.LookRotation(Vector3.forward);
+                trans.rotation = Quaternion.LookRotation(Vector3.forward);
 
                 // Compares squared lengths to avoid a square root. Example: distance 50 gives a
                 // limit of 2500.
@@ -386,6 +385,4 @@ public class NewRadarScript : MonoBehaviour
         Vector3 vector = position - player.transform.position;
         return new Vector2(vector.x, vector.z);
     }
-
-    #endregion LEVEL PLAY_UP KEYS
 }
