@@ -42,8 +42,6 @@ public class LevelButton : MonoBehaviour {
     // load the font from the Resources folder
     LevelStyle.font = (Font) Resources.Load("Minecrafter");
 
-    LevelStyle.font = (Font) Resources.Load("Minecrafter");
-
     LevelStyle.normal.textColor = Color.white;
   }
     void OnGUI(){
