@@ -55,7 +55,7 @@ public class LeaderboardUserDataManager : MonoBehaviour
         ((PlayGamesPlatform)Social.Active).SignOut();
     }
 
-    public void LoadScores(string leaderboardID, int index, LeaderboardTimeSpan TimeSpan = LeaderboardTimeSpan.AllTime)
+    public void LoadScores(string leaderboardID, int index, LeaderboardTimeSpan timeSpan = LeaderboardTimeSpan.AllTime)
     {
         if (PlayGamesPlatform.Instance == null)
         {
@@ -63,7 +63,7 @@ public class LeaderboardUserDataManager : MonoBehaviour
         }
         // Asks for the public top 25. PlayerScore is the signed-in player's own entry, so the rank
         // can lie outside that page.
-        PlayGamesPlatform.Instance.LoadScores(leaderboardID, LeaderboardStart.TopScores, 25, LeaderboardCollection.Public, TimeSpan, (data) =>
+        PlayGamesPlatform.Instance.LoadScores(leaderboardID, LeaderboardStart.TopScores, 25, LeaderboardCollection.Public, timeSpan, (data) =>
         {
             playerScore = data.PlayerScore;
             // A player with no score on this board, or a failed load, has no entry; the slot keeps its text.
@@ -72,7 +72,7 @@ public class LeaderboardUserDataManager : MonoBehaviour
                 return;
             }
             ranks[index] = playerScore.rank.ToString();
-            scores[index] = playerScore.formattedValue.ToString();
+            scores[index] = playerScore.formattedValue;
 
         });
     }
